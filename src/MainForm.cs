@@ -397,7 +397,7 @@ namespace VisoneNote
 
         private void purchaseButton_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start("https://minibrand.handango.com/minibrand/basket.jsp?addItem=ITEM_ID&siteId=SITE_ID&bNav=1&continueUrl=http://garveno.example");
+            Program.Open("https://minibrand.handango.com/minibrand/basket.jsp?addItem=ITEM_ID&siteId=SITE_ID&bNav=1&continueUrl=http://garveno.example");
         }
 
         /// <summary>
@@ -816,7 +816,7 @@ namespace VisoneNote
                 {
                     if (MessageBox.Show(strNewVersion, strQuestion, MessageBoxButtons.YesNo) == DialogResult.Yes)
                     {
-                        System.Diagnostics.Process.Start(StringEncoder.Decode(Resource1.strGetNew));
+                        Program.Open(StringEncoder.Decode(Resource1.strGetNew));
                     }
                 }
                 else if (floatLatestVersion == floatCurrentVersion)
@@ -839,8 +839,8 @@ namespace VisoneNote
         private void Form1_HelpButtonClicked(object sender, CancelEventArgs e)
         {
             string path = System.Reflection.Assembly.GetExecutingAssembly().Location;
-            int pos = path.LastIndexOf("\\");
-            System.Diagnostics.Process.Start(path.Substring(0, pos) + "/VisoneNote.chm");
+            int pos = path.LastIndexOf(Path.DirectorySeparatorChar);
+            Program.Open(path.Substring(0, pos) + "/VisoneNote.chm");
         }
     }
 }

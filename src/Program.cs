@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
 
@@ -19,6 +20,22 @@ namespace VisoneNote
             Application.SetCompatibleTextRenderingDefault(false);
             Directory.CreateDirectory(tempPath);
             Application.Run(new MainForm());
+        }
+
+        /// <summary>
+        /// Opens a page or a file with the desktop's opener. Mono's shell execute does not reach
+        /// xdg-open, so there the opener is started directly.
+        /// </summary>
+        public static void Open(string target)
+        {
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                Process.Start("xdg-open", "\"" + target + "\"");
+            }
+            else
+            {
+                Process.Start(target);
+            }
         }
     }
 }
