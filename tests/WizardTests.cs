@@ -54,7 +54,8 @@ namespace VisoneNote.Tests
             Assert.Same(Ui.Get<WizardPage>(form, "wizardPage5"), wizard.Page);
             wizard.btnNext.PerformClick();
             Assert.Same(Ui.Get<WizardPage>(form, "wizardPage6"), wizard.Page);
-            Assert.StartsWith("OneNote Mobile was installed in demo mode", Ui.Get<InfoPage>(form, "infoPage2").PageText);
+            Assert.StartsWith("VisoneNote runs in demo mode", Ui.Get<InfoPage>(form, "infoPage2").PageText);
+            Assert.False(Ui.Get<OpenNETCF.Desktop.Communication.RAPI>(form, "rapi").Connected);
             wizard.btnNext.PerformClick();
             Assert.False(form.Visible);
         }
