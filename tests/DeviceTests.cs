@@ -24,6 +24,15 @@ namespace VisoneNote.Tests
             Ui.WaitUntil(() => !Directory.Exists(Program.tempPath));
         }
 
+        static MainForm InstallInFullMode()
+        {
+            Registry.CurrentUser.CreateSubKey(@"Software\Microsoft\Windows CE Services\Partners\P1").Close();
+            MainForm form = Ui.ToDevicePage();
+            Ui.Set(form, "REGISTERED_MODE", true);
+            Install(form);
+            return form;
+        }
+
         [Fact]
         public void DevicePageShowsTheFolderTreeAndTheDevice()
         {
@@ -81,10 +90,7 @@ namespace VisoneNote.Tests
         [Fact]
         public void InstallInFullModeWritesTheDesktopAndPartnershipKeys()
         {
-            Registry.CurrentUser.CreateSubKey(@"Software\Microsoft\Windows CE Services\Partners\P1").Close();
-            MainForm form = Ui.ToDevicePage();
-            Ui.Set(form, "REGISTERED_MODE", true);
-            Install(form);
+            MainForm form = InstallInFullMode();
             Assert.Equal("12.0.4518", Registry.GetValue(DesktopKey, "Version", null));
             Assert.Equal(@"\Program Files\OneNote Mobile", Registry.GetValue(DesktopKey, "InstallPath", null));
             Assert.Equal("OneNote Note", Registry.GetValue(Partner, "Display Name", null));
@@ -94,10 +100,7 @@ namespace VisoneNote.Tests
         [Fact]
         public void UninstallRemovesWhatInstallPut()
         {
-            Registry.CurrentUser.CreateSubKey(@"Software\Microsoft\Windows CE Services\Partners\P1").Close();
-            MainForm form = Ui.ToDevicePage();
-            Ui.Set(form, "REGISTERED_MODE", true);
-            Install(form);
+            MainForm form = InstallInFullMode();
 
             Assert.Empty(Ui.Answer(DialogResult.OK, form, "button2_Click_2"));
             Assert.Equal("Uninstall completed.", Ui.Get<Label>(form, "lblInstalling").Text);
