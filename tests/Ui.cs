@@ -61,16 +61,15 @@ namespace VisoneNote.Tests
         }
 
         /// <summary>
-        /// Walks from the welcome page to the device page with the test package chosen, answering the
-        /// device page's question.
+        /// Walks from the welcome page to the device page with the test package chosen.
         /// </summary>
-        public static MainForm ToDevicePage(bool withDevice = true, DialogResult answer = DialogResult.No)
+        public static MainForm ToDevicePage()
         {
-            MainForm form = Start(withDevice);
+            MainForm form = Start();
             Wizard(form).Next();
             Wizard(form).Next();
             Get<TextBox>(form, "oneNoteFileTextBox").Text = Package;
-            Answer(answer, () => Wizard(form).btnNext.PerformClick());
+            Wizard(form).btnNext.PerformClick();
             return form;
         }
 
