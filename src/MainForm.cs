@@ -743,7 +743,7 @@ namespace VisoneNote
             CERegistryKey subKey = CERegistry.LocalMachine.OpenSubKey(StringEncoder.Decode(Resource1.HLMON), true);
             if (subKey != null)
             {
-                subKey.DeleteValue("");
+                subKey.DeleteValue("", false);
                 subKey.DeleteValue(StringEncoder.Decode(Resource1.strStore));
                 subKey.DeleteValue(StringEncoder.Decode(Resource1.strDisplayName));
                 subKey.Close();

@@ -244,13 +244,16 @@ namespace OpenNETCF.Desktop.Communication
 
         public void DeleteValue(string valueName)
         {
-            DeleteValue(valueName, false);
+            DeleteValue(valueName, true);
         }
 
         public void DeleteValue(string valueName, bool throwOnMissingValue)
         {
             Dictionary<string, Dictionary<string, string>> keys = Load();
-            keys[name].Remove(valueName);
+            if (!keys[name].Remove(valueName) && throwOnMissingValue)
+            {
+                throw new ArgumentException("The device registry key " + name + " has no value " + valueName);
+            }
             Save(keys);
         }
 

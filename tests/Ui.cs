@@ -129,8 +129,14 @@ namespace VisoneNote.Tests
                 }
             };
             timer.Start();
-            action();
-            timer.Dispose();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                timer.Dispose();
+            }
             return messages;
         }
 
