@@ -810,8 +810,8 @@ namespace VisoneNote
                 pos = strCurrentVersion.LastIndexOf(".");
                 strCurrentVersion = strCurrentVersion.Substring(0, pos);
 
-                float floatCurrentVersion = float.Parse(strCurrentVersion);
-                float floatLatestVersion = float.Parse(aString);
+                float floatCurrentVersion = float.Parse(strCurrentVersion, CultureInfo.InvariantCulture);
+                float floatLatestVersion = float.Parse(aString, CultureInfo.InvariantCulture);
                 if (floatLatestVersion > floatCurrentVersion)
                 {
                     if (MessageBox.Show(strNewVersion, strQuestion, MessageBoxButtons.YesNo) == DialogResult.Yes)
