@@ -21,10 +21,8 @@ namespace VisoneNote
     {
         /// <summary>
         /// Cultures are filled before InitializeComponent because the combo box is populated from
-        /// them in Form1_Load. If creating RAPI throws with a message naming rapi.dll, the user is
-        /// told and Application.Exit is called. That call does not stop this constructor, so
-        /// InitializeComponent still runs. Any other exception is ignored and rapi keeps its
-        /// default null.
+        /// them in Form1_Load. If creating RAPI throws, the user is told that ActiveSync is missing
+        /// when the message names rapi.dll, or else the message itself, and the program exits.
         /// </summary>
         public MainForm()
         {
@@ -43,8 +41,12 @@ namespace VisoneNote
                 if (ex.Message.ToLower().Contains("rapi.dll"))
                 {
                     MessageBox.Show("Microsoft ActiveSync was not found. Please install install it before using VisoneNote.");
-                    Application.Exit();
                 }
+                else
+                {
+                    MessageBox.Show(ex.Message);
+                }
+                Environment.Exit(1);
             }
             InitializeComponent();
            
@@ -117,6 +119,7 @@ namespace VisoneNote
                 process.StartInfo.WorkingDirectory = tempPath;
 
                 process.Start();
+                process.Dispose();
                 System.IO.Directory.Delete(tempPath);
              }
             catch (Exception)
@@ -342,6 +345,7 @@ namespace VisoneNote
                 MessageBox.Show(strFileNotFound);
                 return;
             }
+            regScript.Close();
             string strExe = Registry.GetValue(StringEncoder.Decode(RegistrationResource.keyOfficePath), StringEncoder.Decode(RegistrationResource.keyOfficePathValue), "").ToString();
             string locatedPath = Traverse(strExe);
 
@@ -728,6 +732,7 @@ namespace VisoneNote
             }
             if (onenoteSubKey.GetValue(StringEncoder.Decode(Resource1.strStore)) == null)
             {
+                onenoteSubKey.Close();
                 MessageBox.Show(strONMNotFound);
                 return;
             }
