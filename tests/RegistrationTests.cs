@@ -99,9 +99,10 @@ namespace VisoneNote.Tests
             version = version.Substring(0, version.LastIndexOf('.'));
             served = version.Substring(0, version.LastIndexOf('.')) + "#";
             Assert.Equal(new[] { "You have the latest version of VisoneNote." }, Ui.Answer(DialogResult.OK, form, "button1_Click_1"));
+            System.Globalization.CultureInfo culture = Thread.CurrentThread.CurrentCulture;
             Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("fr-FR");
             Assert.Equal(new[] { "You have the latest version of VisoneNote." }, Ui.Answer(DialogResult.OK, form, "button1_Click_1"));
-            Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
+            Thread.CurrentThread.CurrentCulture = culture;
 
             server.Stop();
             Assert.Equal(new[] { "No internet connection: the update server could not be reached." }, Ui.Answer(DialogResult.OK, form, "button1_Click_1"));
