@@ -339,15 +339,15 @@ namespace VisoneNote
         {
             string path = StringEncoder.Decode(RegistrationResource.keyOfficePath);
             int pos = path.IndexOf("\\");
-            RegistryKey regScript = Registry.LocalMachine.OpenSubKey(path.Substring(pos + 1));
-            if (regScript == null)
+            RegistryKey officeKey = Registry.LocalMachine.OpenSubKey(path.Substring(pos + 1));
+            if (officeKey == null)
             {
                 MessageBox.Show(strFileNotFound);
                 return;
             }
-            regScript.Close();
-            string strExe = Registry.GetValue(StringEncoder.Decode(RegistrationResource.keyOfficePath), StringEncoder.Decode(RegistrationResource.keyOfficePathValue), "").ToString();
-            string locatedPath = Traverse(strExe);
+            officeKey.Close();
+            string officePath = Registry.GetValue(StringEncoder.Decode(RegistrationResource.keyOfficePath), StringEncoder.Decode(RegistrationResource.keyOfficePathValue), "").ToString();
+            string locatedPath = Traverse(officePath);
 
             if (locatedPath == "")
             {
@@ -507,8 +507,8 @@ namespace VisoneNote
             // A Tag of true means the node's subfolders are already listed. Children start as
             // false and are listed in tvDevice_AfterSelect when selected. Selecting the root below
             // raises AfterSelect, which returns at once because the root's Tag is true.
-            TreeNode tnode = new TreeNode("\\");
-            tnode.Tag = true;
+            TreeNode root = new TreeNode("\\");
+            root.Tag = true;
 
             FileList files = rapi.EnumFiles("\\*");
             this.Cursor = Cursors.WaitCursor;
@@ -518,20 +518,20 @@ namespace VisoneNote
             {
                 if ((files[i].FileAttributes & (uint)FileAttributes.Directory) == (uint)FileAttributes.Directory)
                 {
-                    TreeNode tw = new TreeNode(files[i].FileName);
-                    tw.Tag = false;
+                    TreeNode node = new TreeNode(files[i].FileName);
+                    node.Tag = false;
                     // Entries that have both the directory and the temporary attribute get image
                     // 2.
                     if ((files[i].FileAttributes & (uint)(FileAttributes.Directory | FileAttributes.Temporary)) == (uint)(FileAttributes.Directory | FileAttributes.Temporary))
                     {                        
-                        tw.ImageIndex = 2;
+                        node.ImageIndex = 2;
                     }
-                    tnode.Nodes.Add(tw);
+                    root.Nodes.Add(node);
                 }
             }
             this.Cursor = Cursors.Default;
             tvDevice.EndUpdate();      
-            tvDevice.Nodes.Add(tnode);
+            tvDevice.Nodes.Add(root);
             tvDevice.ExpandAll();
             tvDevice.SelectedNode = tvDevice.Nodes[0];
 
@@ -704,9 +704,9 @@ namespace VisoneNote
                 {
                     if ((files[i].FileAttributes & (uint)FileAttributes.Directory) == (uint)FileAttributes.Directory)
                     {
-                        TreeNode tw = new TreeNode(files[i].FileName);
-                        e.Node.Nodes.Add(tw);
-                        tw.Tag = false;
+                        TreeNode node = new TreeNode(files[i].FileName);
+                        e.Node.Nodes.Add(node);
+                        node.Tag = false;
                     }
                 }
                 this.Cursor = Cursors.Default;
@@ -738,8 +738,8 @@ namespace VisoneNote
             }
 
             folder = onenoteSubKey.GetValue(StringEncoder.Decode(Resource1.strStore)).ToString();
-            int exepos = folder.LastIndexOf("\\");
-            folder = folder.Substring(0, exepos);
+            int pos = folder.LastIndexOf("\\");
+            folder = folder.Substring(0, pos);
             
             progressBar1.Value += 1;
             // DeleteValue with false does not throw when the value is missing.
@@ -805,9 +805,9 @@ namespace VisoneNote
                 Stream strm = response.GetResponseStream();
                 byte[] b = new byte[100];
                 int n = strm.Read(b, 0, b.Length);
-                string aString = System.Text.Encoding.UTF8.GetString(b, 0, n);
-                int pos = aString.IndexOf(StringEncoder.Decode(Resource1.strHash));
-                aString = aString.Substring(0, pos);
+                string latestVersion = System.Text.Encoding.UTF8.GetString(b, 0, n);
+                int pos = latestVersion.IndexOf(StringEncoder.Decode(Resource1.strHash));
+                latestVersion = latestVersion.Substring(0, pos);
                 strm.Close();
                 string strCurrentVersion = Application.ProductVersion;
                 pos = strCurrentVersion.LastIndexOf(".");
@@ -816,7 +816,7 @@ namespace VisoneNote
                 strCurrentVersion = strCurrentVersion.Substring(0, pos);
 
                 float floatCurrentVersion = float.Parse(strCurrentVersion, CultureInfo.InvariantCulture);
-                float floatLatestVersion = float.Parse(aString, CultureInfo.InvariantCulture);
+                float floatLatestVersion = float.Parse(latestVersion, CultureInfo.InvariantCulture);
                 if (floatLatestVersion > floatCurrentVersion)
                 {
                     if (MessageBox.Show(strNewVersion, strQuestion, MessageBoxButtons.YesNo) == DialogResult.Yes)
