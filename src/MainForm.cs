@@ -243,7 +243,7 @@ namespace VisoneNote
 
             foreach (string cultureName in dicCultures.Keys)
             {
-                cboCulture.Items.Add(cultureName.ToString());
+                cboCulture.Items.Add(cultureName);
             }
             cboCulture.SelectedIndex = 0;
             
@@ -371,8 +371,7 @@ namespace VisoneNote
                 string[] files = Directory.GetFiles(dir);
                 foreach (string file in files)
                 {
-                    string trimmed = file.ToLower();
-                    if (trimmed.EndsWith(StringEncoder.Decode(Resource1.ONMCB).ToLower()))
+                    if (file.ToLower().EndsWith(StringEncoder.Decode(Resource1.ONMCB).ToLower()))
                     {
                         return dir;
                     }
@@ -550,7 +549,7 @@ namespace VisoneNote
             rapi.GetDeviceStoreInformation(out storeInfo);
             // Bytes are shown in MB (1048576 bytes each). For example, 15728640 free bytes shows
             // as 15 MB.
-            txtDeviceInfo.Text = txtDeviceInfo.Text + "Main Memory Free:" + ((float)storeInfo.dwFreeSize / 1048576F).ToString() + " MB\r\n";
+            txtDeviceInfo.Text = txtDeviceInfo.Text + "Main Memory Free:" + (storeInfo.dwFreeSize / 1048576F).ToString() + " MB\r\n";
 
         }
 
@@ -564,12 +563,11 @@ namespace VisoneNote
             FileStream stream = new FileStream(oneNoteFileTextBox.Text, FileMode.Open, FileAccess.Read);
             byte[] buffer = new byte[10000];
             
-            stream.Read(buffer, 0, 10000);
+            stream.Read(buffer, 0, buffer.Length);
             stream.Close();
             string strCabHeader = System.Text.Encoding.UTF8.GetString(buffer);
 
-            bool flag = strCabHeader.Contains(StringEncoder.Decode(Resource1.ON001).Substring(1));
-            return flag;
+            return strCabHeader.Contains(StringEncoder.Decode(Resource1.ON001).Substring(1));
         }
 
         /// <summary>
@@ -633,13 +631,11 @@ namespace VisoneNote
         {
             string locale;
             // A selected name that is not a key falls back to the default culture.
-            bool success = dicCultures.TryGetValue(cboCulture.SelectedItem.ToString(), out locale);
-            if (!success)
+            if (!dicCultures.TryGetValue(cboCulture.SelectedItem.ToString(), out locale))
             {
                 locale = StringEncoder.Decode(Resource1.cboEn);
             }
-            CultureInfo culture = new CultureInfo(locale);
-            Thread.CurrentThread.CurrentUICulture = culture;
+            Thread.CurrentThread.CurrentUICulture = new CultureInfo(locale);
             ApplyCulture();
         }
 
