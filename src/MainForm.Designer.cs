@@ -154,7 +154,7 @@ namespace VisoneNote
             this.helpProvider1.SetShowHelp(this.btnAutoLocate, ((bool)(resources.GetObject("btnAutoLocate.ShowHelp"))));
             this.toolTip1.SetToolTip(this.btnAutoLocate, resources.GetString("btnAutoLocate.ToolTip"));
             this.btnAutoLocate.UseVisualStyleBackColor = true;
-            this.btnAutoLocate.Click += new System.EventHandler(this.button2_Click_1);
+            this.btnAutoLocate.Click += new System.EventHandler(this.btnAutoLocate_Click);
             // 
             // button3
             // 
@@ -352,7 +352,7 @@ namespace VisoneNote
             this.btnInstall.Name = "btnInstall";
             this.helpProvider1.SetShowHelp(this.btnInstall, ((bool)(resources.GetObject("btnInstall.ShowHelp"))));
             this.btnInstall.UseVisualStyleBackColor = true;
-            this.btnInstall.Click += new System.EventHandler(this.button2_Click);
+            this.btnInstall.Click += new System.EventHandler(this.btnInstall_Click);
             // 
             // lblDeviceLocation
             // 

@@ -335,7 +335,7 @@ namespace VisoneNote
         /// first backslash is opened under LocalMachine. For example,
         /// "HKEY_LOCAL_MACHINE\Software\X" is opened as "Software\X".
         /// </summary>
-        private void button2_Click_1(object sender, EventArgs e)
+        private void btnAutoLocate_Click(object sender, EventArgs e)
         {
             string path = StringEncoder.Decode(RegistrationResource.keyOfficePath);
             int pos = path.IndexOf("\\");
@@ -644,7 +644,7 @@ namespace VisoneNote
         /// CopyFiles reads _setup.xml, and CleanUp removes tempPath only after the copy. A full run
         /// adds 1+1+1+4+1+1 = 9, which is within the Maximum of 10.
         /// </summary>
-        private void button2_Click(object sender, EventArgs e)
+        private void btnInstall_Click(object sender, EventArgs e)
         {
             progressBar1.Value = 0;
             if (!rapi.Connected)

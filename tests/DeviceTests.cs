@@ -20,7 +20,7 @@ namespace VisoneNote.Tests
 
         static void Install(MainForm form)
         {
-            Assert.Empty(Ui.Answer(DialogResult.OK, form, "button2_Click"));
+            Assert.Empty(Ui.Answer(DialogResult.OK, form, "btnInstall_Click"));
             Ui.WaitUntil(() => !Directory.Exists(Program.tempPath));
         }
 

@@ -18,12 +18,12 @@ namespace VisoneNote.Tests
             Ui.Wizard(form).Next();
             Ui.Wizard(form).Next();
 
-            Assert.Equal(new[] { "The OneNote Mobile package was located." }, Ui.Answer(DialogResult.OK, form, "button2_Click_1"));
+            Assert.Equal(new[] { "The OneNote Mobile package was located." }, Ui.Answer(DialogResult.OK, form, "btnAutoLocate_Click"));
             Assert.Equal(Path.Combine(office, "1033", "OneNoteMobile.cab"), Ui.Get<TextBox>(form, "oneNoteFileTextBox").Text);
             Assert.True(Ui.Wizard(form).btnNext.Enabled);
 
             Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\Microsoft\Office");
-            Assert.Equal(new[] { "The OneNote Mobile package was not found." }, Ui.Answer(DialogResult.OK, form, "button2_Click_1"));
+            Assert.Equal(new[] { "The OneNote Mobile package was not found." }, Ui.Answer(DialogResult.OK, form, "btnAutoLocate_Click"));
             form.Close();
         }
 
